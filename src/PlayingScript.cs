@@ -314,9 +314,8 @@ public class PlayingScript : MonoBehaviour {
         }
         // allPosibleGridArr keeps growing over the game, so each move rechecks every filled cell
         // seen so far; the duplicate check above stops rescoring.
-        index++;
         if (index < allPosibleGridArr.Count) {
-            CheckIsWinner (allPosibleGridArr[index], false);
+            CheckIsWinner (allPosibleGridArr[index++], false);
         } else {
             index = 0;
             Debug.Log ("_isDrawLine === " + _isDrawLine);
