@@ -54,8 +54,10 @@ public class SettingTests : Game
         OpenSettings();
         Application.reachability = online ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
         InAppPurchase.Inst.Restored = restored;
+        Preloader.Inst = null;
         Click("RemoveAds");
         Assert.Equal(alert, Text("SubText"));
+        Assert.Equal(online && !restored, !(Preloader.Inst is null));
         Assert.True(Preloader.Inst == null);
         Assert.True(AdmobManagar.Inst.isAdsVisible);
     }
