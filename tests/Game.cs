@@ -28,9 +28,7 @@ public abstract class Game
         Engine.Run(3);
     }
 
-    protected static GameObject Find(string name) => Engine.roots.SelectMany(All).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-    static System.Collections.Generic.IEnumerable<GameObject> All(GameObject go) =>
-        new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(t => All(t.gameObject)));
+    protected static GameObject Find(string name) => Engine.roots.SelectMany(Engine.Tree).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
     protected static void Click(string name) => Engine.Tap(Find(name).GetComponent<Button>());
     protected static string Text(string name) => Find(name).GetComponent<Text>().text;
