@@ -59,7 +59,7 @@ public class GS : MonoBehaviour
         }
         catch (Exception e)
         {
-            Debug.Log(e.Data);
+            Debug.Log(e.Message);
         }
 
         // Sound defaults to on when no setting was saved yet.
@@ -157,7 +157,7 @@ public class GS : MonoBehaviour
         for (int i = 0; i < n; i++)
         {
             // Swaps slot i with a random slot from the unshuffled tail starting at i.
-            int r = i + (int)(UnityEngine.Random.value * (n - i));
+            int r = UnityEngine.Random.Range(i, n);
             T t = array[r];
             array[r] = array[i];
             array[i] = t;
