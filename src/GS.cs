@@ -166,15 +166,14 @@ public class GS : MonoBehaviour
 
     void GetArrayOfWord()
     {
-        JSONObject j = new JSONObject(JSONObject.Type.ARRAY);
-        j = new JSONObject(WordsTextFile.text);
+        JSONObject j = new JSONObject(WordsTextFile.text);
         WordsList = new string[j.Count];
         for (int i = 0; i < j.Count; i++)
         {
             // Each entry needs a "text" field. ToString keeps the JSON quotes, so they are trimmed
             // off.
-            string key = j[i].GetField("text").ToString().Trim(new char[] { '"' });
-            WordsList[i] = key;
+            string word = j[i].GetField("text").ToString().Trim(new char[] { '"' });
+            WordsList[i] = word;
 
         }
     }

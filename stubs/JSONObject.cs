@@ -4,11 +4,8 @@ using System.Text.Json;
 
 public class JSONObject
 {
-    public enum Type { NULL, OBJECT, ARRAY }
-
     readonly JsonElement value;
 
-    public JSONObject(Type t) : this(t == Type.ARRAY ? "[]" : t == Type.OBJECT ? "{}" : "null") { }
     public JSONObject(string str) { value = JsonDocument.Parse(str).RootElement; }
     JSONObject(JsonElement element) { value = element; }
 
