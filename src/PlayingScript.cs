@@ -31,7 +31,6 @@ public class PlayingScript : MonoBehaviour {
 
     private int xy;
     private SOSCell[,] gridArr;
-    private SOSCell temp;
 
     private int player1Score = 0;
     private int player2Score = 0;
@@ -82,13 +81,13 @@ public class PlayingScript : MonoBehaviour {
         int id = 0;
         for (int i = 0; i < xy; i++) {
             for (int j = 0; j < xy; j++) {
-                temp = Instantiate (prefeb, transform, false);
+                SOSCell cell = Instantiate (prefeb, transform, false);
                 // ids run row by row from 0 to xy*xy-1 and must stay unique, because line matching
                 // and Ongridselecttion compare by id.
-                temp.id = id;
-                temp.setControllerRefrence (this);
+                cell.id = id;
+                cell.setControllerRefrence (this);
                 id++;
-                gridArr[i, j] = temp;
+                gridArr[i, j] = cell;
                 
             }
         }
@@ -297,7 +296,6 @@ public class PlayingScript : MonoBehaviour {
             arr[2] = eightGrid;
             allPosibleLineDrawArr.Add (arr);
         }
-        temp = null;
         
 
         //  allPosibleLineDrawArr = arr  contain all combination of sos
@@ -344,10 +342,9 @@ public class PlayingScript : MonoBehaviour {
         arr.Add (grid);
     }
     private bool IsDrawLine (SOSCell[] arr) {
-        SOSCell[] existingArr = new SOSCell[3];
         bool canDraw = true;
         for (int i = 0; i < allCompleteSOSGridArr.Count; i++) {
-            existingArr = allCompleteSOSGridArr[i];
+            SOSCell[] existingArr = allCompleteSOSGridArr[i];
             int count = 0;
             for (int j = 0; j < 3; j++) {
                 if (existingArr[j].id == arr[j].id) {
@@ -364,8 +361,7 @@ public class PlayingScript : MonoBehaviour {
     private void DrawLine (Vector3 start, Vector3 end, Color32 color) {
         GameObject line = Instantiate (lineObj, transform, false);
         line.transform.position = start;
-        line.AddComponent<LineRenderer> ();
-        LineRenderer lr = line.GetComponent<LineRenderer>();
+        LineRenderer lr = line.AddComponent<LineRenderer> ();
         // Player 2 lines get a different colour from the prefab default.
         if(!_isPlayer1Turn)
         lr.material.color =GS.Inst.HexToColor("660000");
@@ -381,19 +377,19 @@ public class PlayingScript : MonoBehaviour {
         _compLineCoun=0;
         delay=10;
         _isPlayer1Turn = !_isPlayer1Turn;
-        Color32 typeColor = new Color32 (255, 0, 0, 255);
+        Color32 turnColor = new Color32 (255, 0, 0, 255);
         Color32 whiteColor = new Color32 (255, 255, 255, 255);
         if (_isPlayer1Turn) {
-            Player1ScoreText.color = typeColor;
+            Player1ScoreText.color = turnColor;
             Player2ScoreText.color = whiteColor;
-            Player1Title.color = typeColor;
+            Player1Title.color = turnColor;
             Player2Title.color = whiteColor;
 
         } else {
             Player1ScoreText.color = whiteColor;
-            Player2ScoreText.color = typeColor;
+            Player2ScoreText.color = turnColor;
             Player1Title.color = whiteColor;
-            Player2Title.color = typeColor;
+            Player2Title.color = turnColor;
         }
     }
     /// <summary>
@@ -526,15 +522,15 @@ public class PlayingScript : MonoBehaviour {
     /// </summary>
     private void ShowWinner () {
         if (xy <= 0) return;
-        int interactableGrid = 0;
+        int filledGrid = 0;
         for (int i = 0; i < xy; i++) {
             for (int j = 0; j < xy; j++) {
                 if (!gridArr[i, j].button.IsInteractable ()) {
-                    interactableGrid++;
+                    filledGrid++;
                 }
             }
         }
-        if (interactableGrid == (xy * xy)) {
+        if (filledGrid == (xy * xy)) {
 
             if (player1Score > player2Score) {
                 SetWinnerText (0);
@@ -609,7 +605,6 @@ public class PlayingScript : MonoBehaviour {
         player2Score = 0;
         Player2ScoreText.text = string.Empty + player2Score;
         lineArr = new List<GameObject> ();
-        lineArr.Clear ();
         allPosibleGridArr.Clear ();
         allCompleteSOSGridArr.Clear ();
     }
