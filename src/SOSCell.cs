@@ -12,11 +12,11 @@ public class SOSCell : MonoBehaviour {
 
     public Sprite Title;
     
-    private PlayingScript dynamicGrids;
+    private PlayingScript controller;
     private string sideValue = string.Empty;
 
     public void setControllerRefrence (PlayingScript value) {
-        dynamicGrids = value;
+        controller = value;
     }
     /// <summary>
     /// Subscribed only while enabled, so disabled cells ignore selection broadcasts.
@@ -42,10 +42,10 @@ public class SOSCell : MonoBehaviour {
     /// when the turn may already have changed.
     /// </summary>
     public  void setSide () {
-        if (dynamicGrids.IsPlayer1Turn()) {//Double check if it is player's turn
-            sideValue = dynamicGrids.GetPlayerSideValue ();
+        if (controller.IsPlayer1Turn()) {//Double check if it is player's turn
+            sideValue = controller.GetPlayerSideValue ();
             PlayingScript.Ongridselecttion(id);
-            dynamicGrids.CheckIsWinner (this, true);
+            controller.CheckIsWinner (this, true);
             SetButtonImage (true);
             
         }
@@ -53,18 +53,18 @@ public class SOSCell : MonoBehaviour {
     }
     public void SetComputerSide()
     {
-        if(!dynamicGrids.IsPlayer1Turn())
+        if(!controller.IsPlayer1Turn())
         {
-            sideValue = dynamicGrids.GetPlayerSideValue ();
+            sideValue = controller.GetPlayerSideValue ();
             PlayingScript.Ongridselecttion(id);
-            dynamicGrids.CheckIsWinner (this, true);
+            controller.CheckIsWinner (this, true);
             SetButtonImage (false);
         }
     }
     private void SetButtonImage (bool isFirst) {
         // In a local game the image depends on whose turn it is after the move, not on the
         // caller's flag.
-        if(!dynamicGrids.IsGuestUserTurn() && GS.Inst.isLocal)
+        if(!controller.IsGuestUserTurn() && GS.Inst.isLocal)
         {
             isFirst=false;
         }
