@@ -129,8 +129,7 @@ public class GS : MonoBehaviour
     internal string ColorToHex(Color32 color)
     {
         // Alpha is dropped and no '#' is added; (255,128,0) gives "ff8000".
-        string hex = color.r.ToString("x2") + color.g.ToString("x2") + color.b.ToString("x2");
-        return hex;
+        return color.r.ToString("x2") + color.g.ToString("x2") + color.b.ToString("x2");
     }
 
     internal Color HexToColor(string hex)
