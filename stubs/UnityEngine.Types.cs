@@ -178,7 +178,6 @@ namespace UnityEngine
     public static class Random
     {
         static readonly System.Random random = new System.Random();
-        public static float value => (float)random.NextDouble();
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
     }
 
